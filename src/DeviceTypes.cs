@@ -99,7 +99,7 @@ namespace NetzwerkVerfügbarkeit
         /// what existing codes mean. Several descriptions share one DeviceType: Kabel, Funkstrecke,
         /// LWL and Verbindung give Verbindung; ABK and Network Device give ABK.
         /// </summary>
-        private static Unit [] Devices = new Unit[9] {
+        private static Unit [] Devices = new Unit[10] {
 															 new Unit("Leer", Element.DeviceType.None),
 															 new Unit("ABK", Element.DeviceType.ABK),
 															 new Unit("Kabel", Element.DeviceType.Verbindung),
@@ -108,7 +108,8 @@ namespace NetzwerkVerfügbarkeit
 															 new Unit("PNK", Element.DeviceType.PNK),
 															 new Unit("Network Device", Element.DeviceType.ABK),
 															 new Unit("LWL", Element.DeviceType.Verbindung),
-															 new Unit("Verbindung", Element.DeviceType.Verbindung)
+															 new Unit("Verbindung", Element.DeviceType.Verbindung),
+															 new Unit("Löschen", Element.DeviceType.Loeschen)
 														 };
 
         /// <summary>
@@ -126,7 +127,7 @@ namespace NetzwerkVerfügbarkeit
         }
 
         public static string GetDescriptionFor(int Index) {
-            // No bounds check here; an index outside 0 to 8 throws IndexOutOfRangeException.
+            // No bounds check here; an index outside 0 to 9 throws IndexOutOfRangeException.
             return Devices[Index].m_description;
         }
 
@@ -143,7 +144,7 @@ namespace NetzwerkVerfügbarkeit
             int index;
             try {
                 // A string that parses as an integer is always taken as an index, so "3" gives
-                // Funkstrecke's type Verbindung, while "-1" and "9" are rejected as out of bounds.
+                // Funkstrecke's type Verbindung, while "-1" and "10" are rejected as out of bounds.
                 index = int.Parse(devicename);
             }
             catch {

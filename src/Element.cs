@@ -6,7 +6,7 @@ namespace NetzwerkVerfügbarkeit
 {
     public class Element : IComparable
     {
-        public enum DeviceType { None, ABK, Verbindung, Switch, PNK, };
+        public enum DeviceType { None, ABK, Verbindung, Switch, PNK, Loeschen, };
 
         DeviceType m_typ;
         private ulong m_ID;

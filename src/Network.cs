@@ -926,8 +926,8 @@ namespace NetzwerkVerfügbarkeit
 
         /// <summary>
         /// Writes nodes, connections, connection ends and the paths of the last FindSortedPaths
-        /// call. Each m_wege entry alternates Element and Connection, so the cast to Element in the
-        /// path loop throws on a connection entry. A null writer returns without writing.
+        /// call. Each m_wege entry alternates Element and Connection; a Connection is an Element
+        /// too. A null writer returns without writing.
         /// </summary>
         public void WriteLogfile(StreamWriter sr1)
         {
