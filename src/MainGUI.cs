@@ -651,7 +651,8 @@ namespace NetzwerkVerfügbarkeit
 			{
 				return;
 			}
-			if (deviceListGrid.Rows[row].Cells["DevType"].Value != null)
+			// Mono's combo box editor stores "" before a type is chosen; that is no type either.
+			if (deviceListGrid.Rows[row].Cells["DevType"].Value != null && deviceListGrid.Rows[row].Cells["DevType"].Value.ToString() != "")
 			{
 				typeName = deviceListGrid.Rows[row].Cells["DevType"].Value.ToString();
 			}
@@ -1122,7 +1123,6 @@ namespace NetzwerkVerfügbarkeit
 				ConDevsrc.DataSource = SourceDevices;
 				ConDevsrc.DisplayMember = "DisplayName";
 				ConDevsrc.ValueMember = "ID";
-				return;
 			}
 			if (columnName == "srcPort")
 			{
@@ -1199,6 +1199,9 @@ namespace NetzwerkVerfügbarkeit
 				ConCable.DisplayMember = "DisplayName";
 				ConCable.ValueMember = "ID";
 			}
+			// Mono hands a combo column's list only to cells made after it is set, so the cell
+			// being edited takes it over here.
+			((DataGridViewComboBoxCell)ConnectionGridView[e.ColumnIndex, e.RowIndex]).DataSource = ((DataGridViewComboBoxColumn)ConnectionGridView.Columns[e.ColumnIndex]).DataSource;
 		}
 
 		/// <summary>
@@ -1320,6 +1323,11 @@ namespace NetzwerkVerfügbarkeit
 		private void ConnectionGrid_CellValuePushed(object sender, DataGridViewCellValueEventArgs e)
 		{
 			ulong value;
+			// Mono pushes the chosen item's display text; the editor's selected value is its ID.
+			if (e.Value is string && ConnectionGridView.EditingControl is ComboBox)
+			{
+				e.Value = ((ComboBox)ConnectionGridView.EditingControl).SelectedValue;
+			}
 			// String values are combo display text, not IDs, and are ignored. Only numeric IDs
 			// from ValueMember reach the cache.
 			if (e.Value != null && !(e.Value is string))
