@@ -41,7 +41,7 @@ namespace NetzwerkVerfügbarkeit
             // 
             this.okButton.Location = new System.Drawing.Point(105, 85);
             this.okButton.Name = "okButton";
-            this.okButton.Size = new System.Drawing.Size(75, 23);
+            this.okButton.Size = new System.Drawing.Size(75, 26);
             this.okButton.TabIndex = 2;
             this.okButton.Text = "OK";
             this.okButton.UseVisualStyleBackColor = true;

@@ -454,8 +454,9 @@ namespace NetzwerkVerfügbarkeit
 				comboBox_ziel.DataSource = destinationItems;
 				comboBox_ziel.DisplayMember = "DisplayName";
 				comboBox_ziel.ValueMember = "ID";
-				comboBox_quelle.SelectedItem = new ComboBoxDisplayItem((string)settingsRow["SourceDeviceName"], ulong.Parse((string)settingsRow["SourceDevice"]));
-				comboBox_ziel.SelectedItem = new ComboBoxDisplayItem((string)settingsRow["DestinationDeviceName"], ulong.Parse((string)settingsRow["DestinationDevice"]));
+				// Mono drops the selection when given an item that is not in the list.
+				comboBox_quelle.SelectedItem = sourceItems[0];
+				comboBox_ziel.SelectedItem = destinationItems[0];
 			}
 		}
 
@@ -1264,6 +1265,16 @@ namespace NetzwerkVerfügbarkeit
 
 		private void ConnectionGrid_CellValuePushed(object sender, DataGridViewCellEventArgs e)
 		{
+		}
+
+		/// <summary>
+		/// Mono's combo box editor starts on the first item of its list, which it pushes when the
+		/// cell is left; it is moved to the item the cell shows.
+		/// </summary>
+		private void ConnectionGridView_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
+		{
+			ComboBox editor = (ComboBox)e.Control;
+			editor.SelectedIndex = editor.FindStringExact(Convert.ToString(ConnectionGridView.CurrentCell.Value));
 		}
 
 		private void PushCellValue(int column, int row, ulong value)
@@ -2317,6 +2328,7 @@ namespace NetzwerkVerfügbarkeit
 			this.ConnectionGridView.RowDirtyStateNeeded += new QuestionEventHandler(this.RowDirtyStateNeeded);
 			this.ConnectionGridView.CellValuePushed += new DataGridViewCellValueEventHandler(this.ConnectionGrid_CellValuePushed);
 			this.ConnectionGridView.DataError += new DataGridViewDataErrorEventHandler(this.ConnectionGridView_DataError);
+			this.ConnectionGridView.EditingControlShowing += new DataGridViewEditingControlShowingEventHandler(this.ConnectionGridView_EditingControlShowing);
 			// 
 			// label2
 			// 

@@ -88,7 +88,7 @@ namespace NetzwerkVerfügbarkeit
             this.Options_Change_Datapath_button.Location = new System.Drawing.Point(513, 29);
             this.Options_Change_Datapath_button.Name = "Options_Change_Datapath_button";
             this.CNetHelpProvider.SetShowHelp(this.Options_Change_Datapath_button, true);
-            this.Options_Change_Datapath_button.Size = new System.Drawing.Size(28, 23);
+            this.Options_Change_Datapath_button.Size = new System.Drawing.Size(28, 26);
             this.Options_Change_Datapath_button.TabIndex = 4;
             this.Options_Change_Datapath_button.Text = "...";
             this.Options_Change_Datapath_button.UseVisualStyleBackColor = true;
@@ -123,7 +123,7 @@ namespace NetzwerkVerfügbarkeit
             this.Options_Change_Logpath_button.Location = new System.Drawing.Point(513, 61);
             this.Options_Change_Logpath_button.Name = "Options_Change_Logpath_button";
             this.CNetHelpProvider.SetShowHelp(this.Options_Change_Logpath_button, true);
-            this.Options_Change_Logpath_button.Size = new System.Drawing.Size(28, 23);
+            this.Options_Change_Logpath_button.Size = new System.Drawing.Size(28, 26);
             this.Options_Change_Logpath_button.TabIndex = 7;
             this.Options_Change_Logpath_button.Text = "...";
             this.Options_Change_Logpath_button.UseVisualStyleBackColor = true;

@@ -36,7 +36,7 @@ namespace NetzwerkVerfügbarkeit
             // 
             this.addDeviceButton.Location = new System.Drawing.Point(220, 12);
             this.addDeviceButton.Name = "addDeviceButton";
-            this.addDeviceButton.Size = new System.Drawing.Size(130, 24);
+            this.addDeviceButton.Size = new System.Drawing.Size(130, 26);
             this.addDeviceButton.TabIndex = 1;
             this.addDeviceButton.Text = "Gerät anfügen";
             this.addDeviceButton.UseVisualStyleBackColor = true;
@@ -53,7 +53,7 @@ namespace NetzwerkVerfügbarkeit
             // 
             this.addPathButton.Location = new System.Drawing.Point(12, 215);
             this.addPathButton.Name = "addPathButton";
-            this.addPathButton.Size = new System.Drawing.Size(130, 24);
+            this.addPathButton.Size = new System.Drawing.Size(130, 26);
             this.addPathButton.TabIndex = 3;
             this.addPathButton.Text = "Pfad hinzufügen";
             this.addPathButton.UseVisualStyleBackColor = true;
@@ -63,7 +63,7 @@ namespace NetzwerkVerfügbarkeit
             // 
             this.closeButton.Location = new System.Drawing.Point(220, 215);
             this.closeButton.Name = "closeButton";
-            this.closeButton.Size = new System.Drawing.Size(130, 24);
+            this.closeButton.Size = new System.Drawing.Size(130, 26);
             this.closeButton.TabIndex = 4;
             this.closeButton.Text = "Schließen";
             this.closeButton.UseVisualStyleBackColor = true;

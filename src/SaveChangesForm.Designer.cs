@@ -43,7 +43,7 @@ namespace NetzwerkVerfügbarkeit
             this.button1.Location = new System.Drawing.Point(12, 70);
             this.button1.Name = "button1";
             this.CNetHelpProvider.SetShowHelp(this.button1, true);
-            this.button1.Size = new System.Drawing.Size(75, 23);
+            this.button1.Size = new System.Drawing.Size(75, 26);
             this.button1.TabIndex = 1;
             this.button1.Text = "Ja";
             this.button1.UseVisualStyleBackColor = true;
@@ -56,7 +56,7 @@ namespace NetzwerkVerfügbarkeit
             this.button2.Location = new System.Drawing.Point(284, 70);
             this.button2.Name = "button2";
             this.CNetHelpProvider.SetShowHelp(this.button2, true);
-            this.button2.Size = new System.Drawing.Size(75, 23);
+            this.button2.Size = new System.Drawing.Size(75, 26);
             this.button2.TabIndex = 2;
             this.button2.Text = "Nein";
             this.button2.UseVisualStyleBackColor = true;
