@@ -713,7 +713,9 @@ namespace NetzwerkVerfügbarkeit
 				{
 					try
 					{
-						deviceListGrid.Rows.RemoveAt(row);
+						// Mono crashes when a row is removed during its own edit, so this waits for
+						// the edit to end.
+						deviceListGrid.BeginInvoke(new MethodInvoker(delegate { deviceListGrid.Rows.RemoveAt(row); }));
 					}
 					catch
 					{
