@@ -714,8 +714,9 @@ namespace NetzwerkVerfügbarkeit
 					try
 					{
 						// Mono crashes when a row is removed during its own edit, so this waits for
-						// the edit to end.
-						deviceListGrid.BeginInvoke(new MethodInvoker(delegate { deviceListGrid.Rows.RemoveAt(row); }));
+						// the edit to end; an edit handled twice removes the row once.
+						DataGridViewRow removedRow = deviceListGrid.Rows[row];
+						deviceListGrid.BeginInvoke(new MethodInvoker(delegate { if (removedRow.DataGridView != null) deviceListGrid.Rows.Remove(removedRow); }));
 					}
 					catch
 					{
