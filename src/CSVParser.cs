@@ -24,13 +24,13 @@ namespace NetzwerkVerfügbarkeit
 			switch(bytes.Length)
 			{
 				case 4:
-					nAddr = (ulong)(bytes[3] << 24) + (ulong)(bytes[2] << 16) + (ulong)(bytes[1] << 8) + bytes[0];
+					nAddr = ((ulong)bytes[3] << 24) + ((ulong)bytes[2] << 16) + ((ulong)bytes[1] << 8) + bytes[0];
 					break;
 				case 16:
-					// Only the odd-indexed bytes 1, 3, ..., 15 are used, and the two four-byte
-					// groups are added together rather than shifted apart.
-					nAddr = (ulong)(bytes[1] << 24) + (ulong)(bytes[3] << 16) + (ulong)(bytes[5] << 8) + bytes[7] +
-						(ulong)(bytes[9] << 24) + (ulong)(bytes[11] << 16) + (ulong)(bytes[13] << 8) + bytes[15];
+					// Only the odd-indexed bytes 1, 3, ..., 15 (the low byte of each 16-bit group) are
+					// used, in order, as the eight bytes that UInt64ToIp shows.
+					nAddr = ((ulong)bytes[1] << 56) + ((ulong)bytes[3] << 48) + ((ulong)bytes[5] << 40) + ((ulong)bytes[7] << 32) +
+						((ulong)bytes[9] << 24) + ((ulong)bytes[11] << 16) + ((ulong)bytes[13] << 8) + bytes[15];
 					break;
 				default:
 					throw new InvalidDataException("Unknown or invalid IP format");
@@ -335,7 +335,7 @@ namespace NetzwerkVerfügbarkeit
 		public DataTable GetDataTable(string path, char seperator)
 		{
 			DataTable dt = new DataTable();
-			FileStream fstream = new FileStream(path, FileMode.Open);
+			FileStream fstream = new FileStream(path, FileMode.Open, FileAccess.Read);
 			
 			// Encoding.Default is the system ANSI code page, so the file must be saved in that
 			// code page.
@@ -345,6 +345,8 @@ namespace NetzwerkVerfügbarkeit
 				string [] strData;
 				string line;
 				line = sr.ReadLine();
+				if (line == null)
+					return dt;
 			
 				// The split is on a plain character, so a quoted field containing the separator is
 				// split too.

@@ -28,7 +28,7 @@ namespace NetzwerkVerfügbarkeit
                 }
                 else if (obj is int) {
                     int i = (int)obj;
-                    return m_id.CompareTo(i);
+                    return ((int)m_id).CompareTo(i);
                 }
                 else {
                     throw new ArgumentException("Compare to that type not supportet!");
@@ -51,7 +51,7 @@ namespace NetzwerkVerfügbarkeit
                 }
                 else if (obj is int) {
                     int i = (int)obj;
-                    if (m_id.CompareTo(i) == 0) {
+                    if (((int)m_id).CompareTo(i) == 0) {
                         Ret = true;
                     }
                     return Ret;

@@ -169,11 +169,16 @@ namespace NetzwerkVerfügbarkeit
         /// if false, only availability values and avg. annual downtime is logged.</param>
         public void WriteLogfile(string filename, bool Writefulllog)
         {
-            // The file is created or overwritten. If the inner write throws, the writer is not
-            // closed here.
+            // The file is created or overwritten, and closed even if the inner write throws.
             StreamWriter sr = File.CreateText(filename);
-            WriteLogfile(sr, Writefulllog);
-            sr.Close();
+            try
+            {
+                WriteLogfile(sr, Writefulllog);
+            }
+            finally
+            {
+                sr.Close();
+            }
         }
 
         /// <summary>

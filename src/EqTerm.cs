@@ -159,19 +159,22 @@ namespace NetzwerkVerfügbarkeit
 			return tmp;
 		}
 		/// <summary>
-		/// Names are joined without a separator and without the count, so terms that differ only in
-		/// count have the same string.
+		/// Names are sorted and joined without a separator and without the count, so terms that
+		/// differ only in count or in the table's order have the same string.
 		/// </summary>
 		public string GetTermString()
 		{
 			if(m_CachedTerm == string.Empty)
 			{
 				m_CachedTerm = Operation.ToString();
+				ArrayList names = new ArrayList();
 				
 				foreach(DictionaryEntry entry in m_Term)
 				{
-					m_CachedTerm += ((Element)entry.Key).GetName();
+					names.Add(((Element)entry.Key).GetName());
 				}
+				names.Sort(StringComparer.Ordinal);
+				m_CachedTerm += string.Concat((string[])names.ToArray(typeof(string)));
 			}
 			return m_CachedTerm;
 		}

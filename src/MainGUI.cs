@@ -169,6 +169,7 @@ namespace NetzwerkVerfügbarkeit
 					}
 					else
 					{
+						stream.Close();
 						throw new InvalidOperationException("XmlSaveProjekt: Fehler, Device ID ist null");
 					}
 					if (cells["DevPorts"].Value != null)
@@ -282,6 +283,7 @@ namespace NetzwerkVerfügbarkeit
 				}
 				catch
 				{
+					stream.Close();
 					throw new InvalidOperationException("XmlSaveNetwork: Unable to write file");
 				}
 			}
@@ -317,12 +319,12 @@ namespace NetzwerkVerfügbarkeit
 			DataSet dataSet = new DataSet(MyNetwork.XmlNetworkName);
 			try
 			{
-				// Read errors are ignored. Tables that did not load come back null, and their
-				// sections below are skipped.
 				dataSet.ReadXml(stream);
 			}
 			catch
 			{
+				stream.Close();
+				throw new InvalidOperationException("XmlLoadProject: File could not be read!");
 			}
 			stream.Close();
 			deviceListGrid.Rows.Clear();
@@ -1400,11 +1402,10 @@ namespace NetzwerkVerfügbarkeit
 					else
 					{
 						MyCache.ConnectionDataGridRow.Add(rowCount, new ConnectionDataGridEntry(connection.Eingang.ConnectedTo, connection.EingangsPort, connection.Ausgang.ConnectedTo, connection.AusgangsPort, connection));
+						// The counter advances only for added rows, so the cache keys stay 0 to
+						// Count-1 as CommitConnections reads them.
+						rowCount++;
 					}
-					// The counter also advances for cables whose connections were just cleared,
-					// even though no cache row is added for them. Cache keys can therefore skip
-					// values, and the return value counts both kinds.
-					rowCount++;
 				}
 			}
 			return rowCount;
@@ -1775,18 +1776,29 @@ namespace NetzwerkVerfügbarkeit
 				StreamWriter logWriter;
 				string logPath = NetzwerkVerfügbarkeit.Properties.Settings.Default.LogPath;
 				// The startup folder is used only when neither a log path nor a project file is
-				// set. Otherwise the log goes into LogPath with the project name added.
+				// set. Otherwise the log goes into LogPath, or beside the project file without one,
+				// with the project name added.
 				if ((logPath == null || logPath == "") && (m_loadFilename == null || m_loadFilename == ""))
 				{
 					logWriter = File.CreateText(Application.StartupPath + "\\Zuverl_Netzwerk" + timestamp + ".log");
 				}
 				else
 				{
+					if (logPath == null || logPath == "")
+					{
+						logPath = Path.GetDirectoryName(m_loadFilename);
+					}
 					logWriter = File.CreateText(logPath + "\\Zuverl_Netzwerk_" + Path.GetFileNameWithoutExtension(m_loadFilename) + timestamp + ".log");
 				}
-				MyNetwork.WriteLogfile(logWriter);
-				solver.WriteLogfile(logWriter, myoptform.debug_write_equation.Checked);
-				logWriter.Close();
+				try
+				{
+					MyNetwork.WriteLogfile(logWriter);
+					solver.WriteLogfile(logWriter, myoptform.debug_write_equation.Checked);
+				}
+				finally
+				{
+					logWriter.Close();
+				}
 				toolStripStatusLabel1.Text = "Idle";
 			}
 			catch (Exception ex)

@@ -183,8 +183,7 @@ namespace NetzwerkVerfügbarkeit
                         dr["Name"] = conn.GetName();
                         dr["ElementHash"] = conn.GetElementHash();
                         // A connection with a missing end is saved with -1 ports and
-                        // ulong.MaxValue IDs; XmlLoadNetwork then fails on int.Parse or
-                        // GetElementByID for such rows.
+                        // ulong.MaxValue IDs; XmlLoadNetwork loads such rows without ends.
                         if ((conn.Ausgang != null) && (conn.Eingang != null))
                         {
                             dr["SrcPort"] = conn.Eingang.PortNr;
@@ -216,6 +215,7 @@ namespace NetzwerkVerfügbarkeit
                 }
                 catch
                 {
+                    xmlfile.Close();
                     throw new InvalidOperationException("XmlSaveNetwork: Datei konnte nicht geschrieben werden");
                 }
             }
@@ -245,17 +245,21 @@ namespace NetzwerkVerfügbarkeit
             {
                 throw new InvalidOperationException("CSVExportNetwork: Fehler beim erstellen der Datei!");
             }
-            StreamWriter devicefile;
+            StreamWriter devicefile = null;
             StreamWriter connectionfile;
             try
             {
                 // First try to create a file
                 devicefile = File.CreateText(dirnamedevice);
-                // If the second file cannot be created, the first stays open.
+                // If the second file cannot be created, the first is closed again.
                 connectionfile = File.CreateText(dirnameconnection);
             }
             catch
             {
+                if (devicefile != null)
+                {
+                    devicefile.Close();
+                }
                 throw new InvalidOperationException("CSVExportNetwork: Datei konnte nicht geschrieben werden ");
             }
             // if we reached this point, we don't need to catch exceptions any more
@@ -674,13 +678,18 @@ namespace NetzwerkVerfügbarkeit
                     }
                     try
                     {
-                        // Only the unquoted ID column is read; a quoted "ID" header is treated
-                        // like a missing one.
                         connectionid_raw = (string)connrow["ID"];
                     }
                     catch
                     {
-                        connectionid_raw = "";
+                        try
+                        {
+                            connectionid_raw = (string)connrow["\"ID\""];
+                        }
+                        catch
+                        {
+                            connectionid_raw = "";
+                        }
                     }
 
                     if ((srcraw.Length < 1) || (dstraw.Length < 1) || (srcportraw.Length < 1) || (dstportraw.Length < 1) || (connname.Length < 1))
@@ -855,11 +864,12 @@ namespace NetzwerkVerfügbarkeit
                 DataSet network = new DataSet(m_XmlNetworkName);
                 try
                 {
-                    // Read errors are ignored; the missing tables then simply yield no data.
                     network.ReadXml(file);
                 }
                 catch
                 {
+                    file.Close();
+                    throw new InvalidOperationException("XmlLoadNetwork: Datei konnte nicht gelesen werden!");
                 }
                 file.Close();
                 //Ok, file parsed through, lets import
@@ -897,13 +907,15 @@ namespace NetzwerkVerfügbarkeit
                                                                                  int.Parse(((string)dr["MTTR"])), //MTTR
                                                                                  ((string)dr["Name"])) //Name
                                        );
-                        // A saved incomplete connection (ulong.MaxValue IDs) gives a null element
-                        // here, and CommitConnection throws.
-                        CommitConnection(GetElementByID(ulong.Parse(((string)dr["SrcId"]))), // src element
-                            int.Parse(((string)dr["SrcPort"])), // src elements port  
-                            GetElementByID(ulong.Parse(((string)dr["DstId"]))),// dst element
-                            int.Parse(((string)dr["DstPort"])), // Dst elements port
-                            ulong.Parse(((string)dr["Id"]))); // Connection id also needed
+                        // A saved incomplete connection (ulong.MaxValue IDs) keeps no ends.
+                        if (ulong.Parse((string)dr["SrcId"]) != ulong.MaxValue && ulong.Parse((string)dr["DstId"]) != ulong.MaxValue)
+                        {
+                            CommitConnection(GetElementByID(ulong.Parse(((string)dr["SrcId"]))), // src element
+                                int.Parse(((string)dr["SrcPort"])), // src elements port  
+                                GetElementByID(ulong.Parse(((string)dr["DstId"]))),// dst element
+                                int.Parse(((string)dr["DstPort"])), // Dst elements port
+                                ulong.Parse(((string)dr["Id"]))); // Connection id also needed
+                        }
                     }
                 }
                 // Clears ends whose device is null instead of rejecting the file.
@@ -919,8 +931,14 @@ namespace NetzwerkVerfügbarkeit
         public void WriteLogfile(string filename)
         {
             StreamWriter sr1 = File.CreateText(filename);
-            WriteLogfile(sr1);
-            sr1.Close();
+            try
+            {
+                WriteLogfile(sr1);
+            }
+            finally
+            {
+                sr1.Close();
+            }
         }
 
 
@@ -1119,8 +1137,8 @@ namespace NetzwerkVerfügbarkeit
                     }
                     else
                     {
-                        // The element is removed without RemoveElementFromConnection, so
-                        // connections may still point at it.
+                        // The element is first detached from its connections, as in DeleteElement.
+                        RemoveElementFromConnection(Id);
                         RemoveElement(Id);
                         AddConnection(new Connection(Id, MTBF, MTRR, Name));
                     }
@@ -1870,6 +1888,11 @@ namespace NetzwerkVerfügbarkeit
             {
                 int axon = stack.Pop();
 
+                // Devices of finished branches are dropped until the last one links to axon.
+                while (parents.Count > 0 && m_VerbindungsMatrix[(int)parents[parents.Count - 1], axon] == null)
+                {
+                    parents.RemoveAt(parents.Count - 1);
+                }
                 parents.Add(axon); 
 
                 bool childfound = false;
@@ -1905,8 +1928,7 @@ namespace NetzwerkVerfügbarkeit
 
                 ((Element)m_Elemente[m_VerbindungsIndex[axon]]).Visited = true;
 
-                // Only a dead end pops the last parent; after a branch with several children the
-                // parents list still contains the finished sibling.
+                // A dead end pops the last parent; finished siblings go when the next device is popped.
                 if (!childfound && parents.Count > 0)
                 {
                     parents.RemoveAt(parents.Count - 1);
@@ -2159,9 +2181,9 @@ namespace NetzwerkVerfügbarkeit
 
         /// <summary>
         /// Alternative distance labelling by depth-first walk from the source. A chain of single
-        /// children is followed without using the stack (nextaxon); at branch points the device
-        /// gets one more than the largest distance of its neighbours. Requires PopulateMatrix and
-        /// reset distances.
+        /// children is followed without using the stack (nextaxon); each device gets one more than
+        /// the largest distance of its neighbours, and the destination keeps Int32.MaxValue.
+        /// Requires PopulateMatrix and reset distances.
         /// </summary>
         public void SetDistance(ulong source, ulong destination)
         {
@@ -2209,14 +2231,14 @@ namespace NetzwerkVerfügbarkeit
                 List<int> children = new List<int>();
 
                     // Starts at the device's own distance and is raised to the largest neighbour
-                    // distance, including the destination's Int32.MaxValue.
+                    // distance, leaving out the destination's Int32.MaxValue.
                     int curdist = ((Element)m_Elemente[m_VerbindungsIndex[axon]]).Distance;
 
                 for (int i = 0; i < m_Elemente.Count; i++) // Search all other columns for parents
                 {
                     if (m_VerbindungsMatrix[axon, i] != null)
                     {
-                            if (((Element)m_Elemente[m_VerbindungsIndex[i]]).Distance > curdist)
+                            if (((Element)m_Elemente[m_VerbindungsIndex[i]]).Distance > curdist && ((Element)m_Elemente[m_VerbindungsIndex[i]]).Distance != Int32.MaxValue)
                             {
                                 curdist = ((Element)m_Elemente[m_VerbindungsIndex[i]]).Distance;
                             }
@@ -2250,12 +2272,12 @@ namespace NetzwerkVerfügbarkeit
                         nextaxon = children[1];
                     }
                     known_pathes.Add(nextaxon, true);
-                    ((Element)m_Elemente[m_VerbindungsIndex[axon]]).Distance = ((Element)m_Elemente[m_VerbindungsIndex[axon]]).Distance;
+                    ((Element)m_Elemente[m_VerbindungsIndex[axon]]).Distance = (curdist == Int32.MaxValue) ? curdist : curdist + 1;
                     // shortcut for single child
                 }
                 else
                 {
-                    ((Element)m_Elemente[m_VerbindungsIndex[axon]]).Distance = curdist + 1;
+                    ((Element)m_Elemente[m_VerbindungsIndex[axon]]).Distance = (curdist == Int32.MaxValue) ? curdist : curdist + 1;
                     for (int i = 0; i < children.Count; i++)
                     {
                         stack.Push(children[i]);

@@ -26,8 +26,8 @@ namespace NetzwerkVerfügbarkeit
 
         private void Options_Change_Datapath_button_Click(object sender, EventArgs e)
         {
-            OptionsSelectDataDirDialog.ShowDialog();
-            Options_datapath_textfield.Text = OptionsSelectDataDirDialog.SelectedPath;
+            if (OptionsSelectDataDirDialog.ShowDialog() == DialogResult.OK)
+                Options_datapath_textfield.Text = OptionsSelectDataDirDialog.SelectedPath;
 
 
         }
@@ -55,8 +55,8 @@ namespace NetzwerkVerfügbarkeit
         {
             // The same folder dialog serves both paths, so it opens on whichever folder was picked
             // last.
-            OptionsSelectDataDirDialog.ShowDialog();
-            options_LogPath_Textfield.Text = OptionsSelectDataDirDialog.SelectedPath;
+            if (OptionsSelectDataDirDialog.ShowDialog() == DialogResult.OK)
+                options_LogPath_Textfield.Text = OptionsSelectDataDirDialog.SelectedPath;
         }
 
         #endregion

@@ -244,7 +244,7 @@ namespace NetzwerkVerfügbarkeit {
             if (!MyNetwork.ContainsElement(m_SourceDevice)) {
                 InvalidDataException e = new InvalidDataException();
                 e.Data["ErrorToken"] = "AVAIL_START_ELEMENT_NIL";
-                e.Data["ExtendedError"] = id;
+                e.Data["ExtendedError"] = m_SourceDevice;
                 throw e;
             }
 
@@ -259,7 +259,7 @@ namespace NetzwerkVerfügbarkeit {
             if (!MyNetwork.ContainsElement(m_DestinationDevice)) {
                 InvalidDataException e = new InvalidDataException();
                 e.Data["ErrorToken"] = "AVAIL_END_ELEMENT_NIL";
-                e.Data["ExtendedError"] = id;
+                e.Data["ExtendedError"] = m_DestinationDevice;
                 throw e;
             }
 
@@ -365,7 +365,7 @@ namespace NetzwerkVerfügbarkeit {
                 // Fields are not zero-padded, and the original extension is always replaced: a
                 // LogPath named avail.txt gives avail_D-M-YYYY_9-7-3.log at 9:07:03.
                 DateString = "_" + time.Day + "-" + time.Month + "-" + time.Year + "_" + time.Hour + "-" + time.Minute + "-" + time.Second;
-                Path = System.IO.Path.GetDirectoryName(m_LogPath);
+                Path = System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(m_LogPath));
                 FileName = System.IO.Path.GetFileNameWithoutExtension(m_LogPath) + DateString + ".log";
                 FullPath = System.IO.Path.Combine(Path, FileName);
 
@@ -397,6 +397,8 @@ namespace NetzwerkVerfügbarkeit {
                 MyNetwork.WriteLogfile(swout);
             }
             catch (Exception e) {
+                if (swout != null)
+                    swout.Close();
                 e.Data["ErrorToken"] = "NETWORK_ENUM_FAILED";
                 e.Data["ExtendedError"] = e.Message;
                 throw e;
@@ -408,6 +410,8 @@ namespace NetzwerkVerfügbarkeit {
                 first.WriteLogfile(swout, false);
             }
             catch (Exception e) {
+                if (swout != null)
+                    swout.Close();
                 e.Data["ErrorToken"] = "NETWORK_SOLVE_FAILED";
                 e.Data["ExtendedError"] = e.Message;
                 throw e;

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Globalization;
 using System.IO;
+using System.Net;
 using System.Reflection;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -75,6 +76,23 @@ namespace NetzwerkVerfügbarkeit.Tests
             Assert.Contains("Availability: 0.56233237", log);
         }
 
+        [Fact]
+        public void MainWritesTheLogOfAPlainFileNameIntoTheWorkingFolder()
+        {
+            string dir = NewLogDir();
+            string oldDir = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = dir;
+            try
+            {
+                Assert.Contains("<ErrorToken>NO_ERR</ErrorToken>", RunMain(Network.Replace("LOGDIR/avail.txt", "avail.txt")));
+            }
+            finally
+            {
+                Environment.CurrentDirectory = oldDir;
+            }
+            Assert.Single(Directory.GetFiles(dir, "avail_*.log"));
+        }
+
         [Theory]
         [InlineData("", "", "AVAIL_NO_DATA")]
         [InlineData("<Id>2</Id>", "<Id>1</Id>", "AVAIL_ID_ALREADY_EXISTS")]
@@ -107,6 +125,93 @@ namespace NetzwerkVerfügbarkeit.Tests
             // The middle part 0.875 doubled in parallel: 1 − 0.125².
             Assert.Equal(0.72m * (1 - 0.125m * 0.125m), EqSolver.ComputeParallelNetwork(result, 0.9m, 0.8m));
             Assert.Equal(EqSolver.ComputeParallelNetwork(result, 0.9m, 0.8m), new EqSolver(paths, null).Solve(true, 0.9m, 0.8m));
+
+            // The same path again, its elements in another order (IDs that share a table bucket).
+            Element c = new Element(Element.DeviceType.Switch, 0, 2, 1, 1, "C", true);
+            Element d = new Element(Element.DeviceType.Switch, 7, 2, 1, 1, "D", true);
+            Element e = new Element(Element.DeviceType.Switch, 28, 2, 1, 1, "E", true);
+            paths.Add(new ArrayList(new Element[] { c, d, e }));
+            paths.Add(new ArrayList(new Element[] { e, d, c }));
+            Assert.Throws<InvalidDataException>(() => new EqSolver(paths, null));
+        }
+
+        // S(1) leads over the chain 8-9 to A(2) and B(3), both linked to D(4); A leads on to
+        // the dead-end chain 5-6, B to 7.
+        private static Network Branches()
+        {
+            Network network = new Network();
+            ulong[,] links = { { 1, 8 }, { 8, 9 }, { 9, 2 }, { 9, 3 }, { 2, 4 }, { 3, 4 }, { 2, 5 }, { 5, 6 }, { 3, 7 } };
+            for (ulong id = 1; id <= 9; id++)
+            {
+                network.CommitElement(Element.DeviceType.Switch, id, 3, 9, 1, "N" + id, true);
+            }
+            for (int i = 0; i < links.GetLength(0); i++)
+            {
+                network.CommitElement(Element.DeviceType.Verbindung, 10UL + (ulong)i, 2, 9, 1, "K" + i, true);
+                network.CommitConnection(network.GetElementByID(links[i, 0]), 1, network.GetElementByID(links[i, 1]), 2, 10UL + (ulong)i);
+            }
+            network.ResetSearchFlags();
+            network.PopulateMatrix();
+            return network;
+        }
+
+        [Fact]
+        public void SearchesFollowOnlyLinkedDevices()
+        {
+            Network network = Branches();
+            ArrayList found = new ArrayList();
+            foreach (ArrayList path in network.FindPaths(1, 4))
+            {
+                found.Add(string.Join(" ", path.ToArray()));
+            }
+            found.Sort();
+            Assert.Equal(new object[] { "1 8 9 2 4", "1 8 9 3 4" }, found.ToArray());
+
+            network.SetDistance(1, 4);
+            Assert.Equal(int.MaxValue, network.GetElementByID(4).Distance);
+            for (ulong id = 2; id <= 9; id++)
+            {
+                Assert.True(network.GetElementByID(id).Distance > 0, "N" + id + ": " + network.GetElementByID(id).Distance);
+            }
+            Assert.True(network.GetElementByID(6).Distance > network.GetElementByID(5).Distance);
+        }
+
+        [Fact]
+        public void DeviceTurnedCableFreesItsCablesAndTheFileKeepsThem()
+        {
+            Network network = Branches();
+            network.CommitElement(Element.DeviceType.Verbindung, 7, 2, 9, 1, "N7", true);
+            Connection freed = network.GetConnectionByID(18);
+            Assert.True(freed.Eingang == null && freed.Ausgang == null);
+
+            string file = Path.Combine(NewLogDir(), "network.xml");
+            network.XmlSaveNetwork(file);
+            Network loaded = new Network();
+            loaded.XmlLoadNetwork(file);
+            Assert.Null(loaded.GetConnectionByID(18).Eingang);
+            Assert.Same(loaded.GetElementByID(4), loaded.GetConnectionBetween(loaded.GetElementByID(3), loaded.GetElementByID(4)).Ausgang.ConnectedTo);
+
+            File.WriteAllText(file, File.ReadAllText(file).Substring(0, 300));
+            Assert.Throws<InvalidOperationException>(() => new Network().XmlLoadNetwork(file));
+        }
+
+        [Fact]
+        public void CsvAddressesAndTypeCodesKeepTheirValues()
+        {
+            Assert.Equal(0xC800000AUL, CSVParser.IpToUint64(IPAddress.Parse("10.0.0.200")));
+            Assert.Equal("01:02:03:04:85:06:07:08", CSVParser.UInt64ToIp(CSVParser.IpToUint64(IPAddress.Parse("1:2:3:4:85:6:7:8"))));
+
+            DeviceTypes.Unit unit = new DeviceTypes.Unit("Switch", Element.DeviceType.Switch);
+            Assert.True(unit.Equals((int)Element.DeviceType.Switch));
+            Assert.True(unit.CompareTo((int)Element.DeviceType.PNK) < 0);
+
+            // A spreadsheet that holds the file open for reading does not stop the import.
+            string file = Path.Combine(NewLogDir(), "devices.csv");
+            File.WriteAllText(file, "ID;Name\n1;PC\n");
+            using (new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.Read))
+            {
+                Assert.Equal("PC", new CSVParser().GetDataTable(file, ';').Rows[0]["Name"]);
+            }
         }
     }
 }

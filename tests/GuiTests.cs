@@ -61,6 +61,10 @@ namespace NetzwerkVerfügbarkeit.Tests
             DataRow settings = saved.Tables["Settings"].Rows[0];
             Assert.Equal("0", settings["SourceDevice"]);
             Assert.Equal("Server", settings["DestinationDeviceName"]);
+
+            // A damaged file is refused instead of opening as an empty project.
+            File.WriteAllText(file, Project.Substring(0, 400));
+            Assert.Throws<InvalidOperationException>(() => new MainGUI().XmlLoadProject(file));
         }
 
         [Fact]
@@ -118,6 +122,36 @@ namespace NetzwerkVerfügbarkeit.Tests
 
             Assert.Equal(new object[] { network.GetElementByID(1), network.GetConnectionByID(10), network.GetElementByID(2), network.GetConnectionByID(11), network.GetElementByID(3) }, ((ArrayList)paths[0]).ToArray());
             Assert.Equal(0.9m * 0.8m * 0.5m * 0.75m, new EqSolver(paths, null).Solve(false, 0.9m, 0.5m));
+        }
+    }
+
+    public class OptionsFormTests
+    {
+        [Theory]
+        [InlineData("Options_Change_Datapath_button_Click", "Options_datapath_textfield")]
+        [InlineData("Options_Change_Logpath_button_Click", "options_LogPath_Textfield")]
+        public void CancelledFolderDialogKeepsTheFolder(string button, string field)
+        {
+            OptionsForm form = new OptionsForm();
+            TextBox text = (TextBox)typeof(OptionsForm).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+            text.Text = "/daten";
+            // Closes the folder dialog as the user's Cancel does.
+            Timer cancel = new Timer();
+            cancel.Interval = 300;
+            cancel.Tick += delegate
+            {
+                foreach (Form open in new ArrayList(Application.OpenForms))
+                {
+                    if (open.Modal)
+                    {
+                        open.Close();
+                    }
+                }
+            };
+            cancel.Start();
+            typeof(OptionsForm).GetMethod(button, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+            cancel.Stop();
+            Assert.Equal("/daten", text.Text);
         }
     }
 
