@@ -354,8 +354,6 @@ namespace NetzwerkVerfügbarkeit
 				// A repeated header name throws DuplicateNameException from Columns.Add.
 				for(int i = 0; i < strData.Length; i ++)
 					dt.Columns.Add(strData[i].Trim());
-					
-						dt.NewRow();
 			
 				// Runs until the stream is exhausted. Data fields are not trimmed, unlike the
 				// header names.

@@ -63,11 +63,6 @@ namespace NetzwerkVerfügbarkeit
         /// </summary>
         public bool CommitChanges(DeviceType Typ, ulong Id, int Ports, int MTBF, int MTTR, string Name, bool allowrouting)
         {
-            int typHash = Typ.GetHashCode();
-            int idHash = m_ID.GetHashCode();
-            int portsHash = Ports.GetHashCode();
-            int mtbfHash = MTBF.GetHashCode();
-            int mttrHash = MTTR.GetHashCode();
             int nameHash = Name.GetHashCode();
 
             this.m_typ = Typ;

@@ -125,9 +125,9 @@ namespace NetzwerkVerfügbarkeit
 		{
 			get
 			{
-				// 10 with scale 1, i.e. 1.0. Elements 0.9 and 0.8 with count 2 and Minus give
-				// -1.44. An empty term is just ±count.
-				decimal prob = new decimal(10, 0, 0, false, 1);
+				// Elements 0.9 and 0.8 with count 2 and Minus give -1.44. An empty term is just
+				// ±count.
+				decimal prob = 1.0m;
 				foreach(DictionaryEntry entry in m_Term)
 				{
 					prob *= ((Element)entry.Key).GetAvailability();
@@ -136,7 +136,7 @@ namespace NetzwerkVerfügbarkeit
 				prob *= m_NumCount;
 				
 				if(Operation is Minus)
-					prob *= new decimal(-1);
+					prob *= -1m;
 
 				return prob;
 			}

@@ -8,11 +8,9 @@ using System.Windows.Forms;
 
 namespace NetzwerkVerfügbarkeit
 {
-	public class MainGUI : global::System.Windows.Forms.Form
+	public class MainGUI : Form
 	{
-		public MainGUI(
-		)
-			: base()
+		public MainGUI()
 		{
 			this.InitializeComponent();
 			this.MyNetwork = new Network();
@@ -22,7 +20,6 @@ namespace NetzwerkVerfügbarkeit
 			// at 0 here.
 			MainGUI.m_rownumber = 0UL;
 			this.m_loadFilename = null;
-			global::System.String tmp = System.Environment.GetFolderPath(Environment.SpecialFolder.Personal).ToString();
 			this.myoptform = new OptionsForm();
 		}
 
@@ -264,9 +261,9 @@ namespace NetzwerkVerfügbarkeit
 			try
 			{
 				DataRow settingsRow = settingsTable.NewRow();
-				settingsRow["SourceDevice"] = Convert.ToUInt64(((ComboBoxDisplayItem)comboBox_quelle.SelectedItem).ID);
+				settingsRow["SourceDevice"] = ((ComboBoxDisplayItem)comboBox_quelle.SelectedItem).ID;
 				settingsRow["SourceDeviceName"] = ((ComboBoxDisplayItem)comboBox_quelle.SelectedItem).DisplayName;
-				settingsRow["DestinationDevice"] = Convert.ToUInt64(((ComboBoxDisplayItem)comboBox_ziel.SelectedItem).ID);
+				settingsRow["DestinationDevice"] = ((ComboBoxDisplayItem)comboBox_ziel.SelectedItem).ID;
 				settingsRow["DestinationDeviceName"] = ((ComboBoxDisplayItem)comboBox_ziel.SelectedItem).DisplayName;
 				settingsTable.Rows.Add(settingsRow);
 			}
@@ -917,7 +914,7 @@ namespace NetzwerkVerfügbarkeit
 				}
 				catch (Exception ex)
 				{
-					MessageBox.Show(ex.Message.ToString(), "Fehler!");
+					MessageBox.Show(ex.Message, "Fehler!");
 					TabDevList.SelectTab(0);
 					return;
 				}
@@ -929,13 +926,13 @@ namespace NetzwerkVerfügbarkeit
 				}
 				catch (InvalidOperationException ex)
 				{
-					MessageBox.Show(ex.Message.ToString(), "Fehler!");
+					MessageBox.Show(ex.Message, "Fehler!");
 					TabDevList.SelectTab(0);
 					return;
 				}
 				catch (Exception ex)
 				{
-					MessageBox.Show(ex.Message.ToString(), "Warnung!");
+					MessageBox.Show(ex.Message, "Warnung!");
 				}
 				ConnectionDevices = new ArrayList();
 				MyNetwork.GetConnections(ref ConnectionDevices, ulong.MaxValue);
@@ -974,15 +971,15 @@ namespace NetzwerkVerfügbarkeit
 				{
 					ConnectionGridView.Rows.Add(MyNetwork.GetConnectionCount() - ConnectionGridView.Rows.Count);
 				}
-				// Item 0 is NewDeviceButton. Devices can only be added on the device tab.
-				toolStrip1.Items[0].Visible = false;
+				// Devices can only be added on the device tab.
+				NewDeviceButton.Visible = false;
 				return;
 			}
 			if (e.TabPageIndex == 0)
 			{
 				// Commits a pending connection edit when returning to the device tab.
 				ConnectionGridView.CommitEdit(context);
-				toolStrip1.Items[0].Visible = true;
+				NewDeviceButton.Visible = true;
 			}
 		}
 
@@ -1017,11 +1014,11 @@ namespace NetzwerkVerfügbarkeit
 			}
 			catch (InvalidOperationException ex)
 			{
-				MessageBox.Show(ex.Message.ToString(), "Fehler!");
+				MessageBox.Show(ex.Message, "Fehler!");
 			}
 			catch (Exception ex)
 			{
-				MessageBox.Show(ex.Message.ToString(), "Warnung!");
+				MessageBox.Show(ex.Message, "Warnung!");
 			}
 			ElementDisplayWindow displayWindow = new ElementDisplayWindow();
 			IDictionaryEnumerator elementEnumerator = MyNetwork.GetElementEnum();
@@ -1111,7 +1108,7 @@ namespace NetzwerkVerfügbarkeit
 				throw new InvalidOperationException("beginEdit: Name Empty!");
 			}
 			MyCache.AddNewRow(e.RowIndex);
-			string columnName = ConnectionGridView.Columns[e.ColumnIndex].Name.ToString();
+			string columnName = ConnectionGridView.Columns[e.ColumnIndex].Name;
 			ConnectionDataGridEntry entry = MyCache.ConnectionDataGridRow[e.RowIndex];
 			if (columnName == "ConDevsrc")
 			{
@@ -1475,7 +1472,6 @@ namespace NetzwerkVerfügbarkeit
 			// The current project is discarded before the dialog opens, so cancelling leaves an
 			// empty network.
 			ResetGridBuffers();
-			MyNetwork = null;
 			MyNetwork = new Network();
 			XmlLoadNetworkDialog.InitialDirectory = NetzwerkVerfügbarkeit.Properties.Settings.Default.DataPath;
 			XmlLoadNetworkDialog.ShowDialog();
@@ -1504,7 +1500,6 @@ namespace NetzwerkVerfügbarkeit
 				return;
 			}
 			AutoSaveNetwork();
-			MyNetwork = null;
 			MyNetwork = new Network();
 			SetWindowTitle("");
 			m_loadFilename = null;
@@ -1521,7 +1516,6 @@ namespace NetzwerkVerfügbarkeit
 				return;
 			}
 			ArrayList devices = new ArrayList();
-			devices.Clear();
 			// The list is rebuilt each time the box gains focus, so it reflects the devices
 			// committed so far.
 			MyNetwork.GetSourceDevices(ref devices, ulong.MaxValue, false);
@@ -1537,7 +1531,6 @@ namespace NetzwerkVerfügbarkeit
 				return;
 			}
 			ArrayList devices = new ArrayList();
-			devices.Clear();
 			MyNetwork.GetSourceDevices(ref devices, ulong.MaxValue, false);
 			comboBox_ziel.DataSource = devices;
 			comboBox_ziel.DisplayMember = "DisplayName";
@@ -1547,7 +1540,6 @@ namespace NetzwerkVerfügbarkeit
 		private void importCSVToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			ResetGridBuffers();
-			MyNetwork = null;
 			MyNetwork = new Network();
 			CSVDevicesDialog.InitialDirectory = NetzwerkVerfügbarkeit.Properties.Settings.Default.DataPath;
 			CSVDevicesDialog.ShowDialog();
@@ -1631,7 +1623,6 @@ namespace NetzwerkVerfügbarkeit
 				MessageBox.Show(ex.Message, "Error!");
 				return;
 			}
-			global::System.String tmp = System.Environment.GetFolderPath(Environment.SpecialFolder.Personal).ToString();
 			if (m_loadFilename == null || m_loadFilename == "")
 			{
 				CSVExportDialog.InitialDirectory = NetzwerkVerfügbarkeit.Properties.Settings.Default.DataPath;
@@ -1716,8 +1707,8 @@ namespace NetzwerkVerfügbarkeit
 			ArrayList paths;
 			try
 			{
-				sourceId = Convert.ToUInt64(((ComboBoxDisplayItem)comboBox_quelle.SelectedItem).ID);
-				destinationId = Convert.ToUInt64(((ComboBoxDisplayItem)comboBox_ziel.SelectedItem).ID);
+				sourceId = ((ComboBoxDisplayItem)comboBox_quelle.SelectedItem).ID;
+				destinationId = ((ComboBoxDisplayItem)comboBox_ziel.SelectedItem).ID;
 				paths = MyNetwork.FindSortedPaths(sourceId, destinationId);
 			}
 			catch (Exception ex)
@@ -1746,7 +1737,6 @@ namespace NetzwerkVerfügbarkeit
 				}
 				pathList.Show();
 				ArrayList devices = new ArrayList();
-				devices.Clear();
 				MyNetwork.GetSourceDevices(ref devices, ulong.MaxValue, false);
 				// The dialog gets paths by ref, so the paths passed to the solver may be the
 				// edited ones.
@@ -1763,8 +1753,7 @@ namespace NetzwerkVerfügbarkeit
 				infoWindow.Show();
 				DateTime start = DateTime.Now;
 				EqSolver solver = new EqSolver(paths, infoWindow);
-				decimal availability = 0.0m;
-				availability = solver.Solve(Checkbox_SecondaryNet.Checked, sourceAvailability, destinationAvailability);
+				decimal availability = solver.Solve(Checkbox_SecondaryNet.Checked, sourceAvailability, destinationAvailability);
 				infoWindow.Close();
 				TimeSpan duration = DateTime.Now - start;
 				DateTime now = DateTime.Now;

@@ -170,7 +170,7 @@ namespace NetzwerkVerfügbarkeit
             {
                 if (connenum.Value != null)
                 {
-                    Connection conn = (Connection)connenum.Value; ;
+                    Connection conn = (Connection)connenum.Value;
 
                     if (conn != null)
                     {
@@ -509,7 +509,7 @@ namespace NetzwerkVerfügbarkeit
                         string clean = ipadd.Replace("\"", "");
                         if (clean == "")
                         {
-                            cipherid = ulong.Parse(id.Replace("\"", "")); ;
+                            cipherid = ulong.Parse(id.Replace("\"", ""));
                         }
                         else
                         {
@@ -519,7 +519,7 @@ namespace NetzwerkVerfügbarkeit
                         // A small ID is used as it is, so a remapped index (starting at 0) can
                         // collide with a device that has a small ID given directly; the later
                         // device then throws the duplicate error below.
-                        if (cipherid > 2147483647ul)
+                        if (cipherid > Int32.MaxValue)
                         {
 
                             if (idlookup.Contains(cipherid))
@@ -714,7 +714,7 @@ namespace NetzwerkVerfügbarkeit
                             srcnativeid = ulong.Parse(srcraw.Replace("\"", ""));
                         }
 
-                        if (srcnativeid > 2147483647ul)
+                        if (srcnativeid > Int32.MaxValue)
                         {
 
                             if (!idlookup.Contains(srcnativeid))
@@ -742,7 +742,7 @@ namespace NetzwerkVerfügbarkeit
                             dstnativeid = ulong.Parse(dstraw.Replace("\"", ""));
                         }
 
-                        if (dstnativeid > 2147483647ul)
+                        if (dstnativeid > Int32.MaxValue)
                         {
 
                             if (!idlookup.Contains(dstnativeid))
@@ -775,7 +775,7 @@ namespace NetzwerkVerfügbarkeit
                             connectionid = ulong.Parse(connectionid_raw.Replace("\"", ""));
                         }
                         
-                        if (connectionid > 2147483647)
+                        if (connectionid > Int32.MaxValue)
                         {
                             // IDs beyond the int range are not used, the next free ID is searched below
                             connectionid = 0;
@@ -798,7 +798,7 @@ namespace NetzwerkVerfügbarkeit
                           ) 
                     {
                         // let it wrap to zero, but be aware of more than 4 billion devices in on network
-                        if (connectionid < 18446744073709551614ul)
+                        if (connectionid < ulong.MaxValue - 1)
                         {
                             connectionid++;
                         }
@@ -1505,7 +1505,6 @@ namespace NetzwerkVerfügbarkeit
         /// </remarks>
         public ArrayList GetPorts(ref ArrayList Ports, ulong ele)
         {
-            IDictionaryEnumerator conn_enu = GetConnectionEnum();
             if ((ele != ulong.MaxValue) && m_Elemente.Contains(ele))
             {
                 int counter = ((Element)m_Elemente[ele]).GetPorts();
@@ -1638,14 +1637,11 @@ namespace NetzwerkVerfügbarkeit
 
                 if (((Connection)enu.Value).Eingang != null)
                 {
-                    if (((Connection)enu.Value).Eingang != null)
+                    // Checked only when Eingang is set; a connection with only Ausgang set is
+                    // not port-checked.
+                    if ((((Connection)enu.Value).EingangsPort < 0) || (((Connection)enu.Value).AusgangsPort < 0))
                     {
-                        // Checked only when Eingang is set; a connection with only Ausgang set is
-                        // not port-checked.
-                        if ((((Connection)enu.Value).EingangsPort < 0) || (((Connection)enu.Value).AusgangsPort < 0))
-                        {
-                            throw new InvalidDataException("Validate Connections: Verbindung" + ((Connection)enu.Value).GetName() + " hat ungültige Porteinträge");
-                        }
+                        throw new InvalidDataException("Validate Connections: Verbindung" + ((Connection)enu.Value).GetName() + " hat ungültige Porteinträge");
                     }
                 }
             }
@@ -1722,7 +1718,6 @@ namespace NetzwerkVerfügbarkeit
             // Generate neighbour lists
             ResetRedundancy();
             ValidateConnections(false);
-            IDictionaryEnumerator ele = GetElementEnum();
             IDictionaryEnumerator enu_conn = GetConnectionEnum();
             while (enu_conn.MoveNext())
             {

@@ -45,7 +45,7 @@ namespace NetzwerkVerfügbarkeit {
                     try {
                         // Ids must be unsigned 64-bit integers; a missing column, a null value or
                         // a negative number all end up as AVAIL_PARSE_ID_FAILED.
-                        id = Convert.ToUInt64(UInt64.Parse((string)dr["Id"]));
+                        id = UInt64.Parse((string)dr["Id"]);
                     }
                     catch (Exception e) {
                         e.Data["ErrorToken"] = "AVAIL_PARSE_ID_FAILED";
@@ -432,7 +432,7 @@ namespace NetzwerkVerfügbarkeit {
             // paths is the total and progress the count done: 3 of 8 gives 0.375, reported as 37
             // percent because the cast truncates. The division is in double, so paths = 0 does not
             // throw.
-            double pathprogress = ((double)progress * 1.0) / paths;
+            double pathprogress = (double)progress / paths;
             SendProgress((int)(pathprogress * 100), paths, progress);
         }
 
