@@ -124,9 +124,9 @@ namespace NetzwerkVerfügbarkeit
 		/// </summary>
 		public int CompareTo(object obj)
 		{
-			ComboBoxDisplayItem obj2 = (ComboBoxDisplayItem)obj;
+			ComboBoxDisplayItem other = (ComboBoxDisplayItem)obj;
 			
-			return string.Compare(DisplayName, obj2.DisplayName);
+			return string.Compare(DisplayName, other.DisplayName);
 		}
 
 		public ulong ID

@@ -874,12 +874,12 @@ namespace NetzwerkVerfügbarkeit
 			Application.Exit();
 		}
 
-		private void dataGridView1_CellContentChanged(object sender, DataGridViewCellEventArgs e)
+		private void deviceListGrid_CellValueChanged(object sender, DataGridViewCellEventArgs e)
 		{
 			updateCells(e.ColumnIndex, e.RowIndex);
 		}
 
-		private void dataGridView1_RowsAdded(object sender, DataGridViewRowsAddedEventArgs e)
+		private void deviceListGrid_RowsAdded(object sender, DataGridViewRowsAddedEventArgs e)
 		{
 			// Every added row gets its ID from the shared counter, including rows added while
 			// loading or repopulating. Those callers set m_rownumber to the wanted ID first, so
@@ -887,11 +887,11 @@ namespace NetzwerkVerfügbarkeit
 			deviceListGrid.Rows[e.RowIndex].Cells["DevNr"].Value = getrowIDX();
 		}
 
-		private void dataGridView1_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
+		private void deviceListGrid_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
 		{
 		}
 
-		private void dataGridView1_RowsDeleted(object sender, DataGridViewRowsRemovedEventArgs e)
+		private void deviceListGrid_RowsRemoved(object sender, DataGridViewRowsRemovedEventArgs e)
 		{
 		}
 
@@ -988,7 +988,7 @@ namespace NetzwerkVerfügbarkeit
 			deviceListGrid.Rows.Add();
 		}
 
-		private void dataGridView1_CellLeave(object sender, DataGridViewCellEventArgs e)
+		private void deviceListGrid_CellLeave(object sender, DataGridViewCellEventArgs e)
 		{
 			updateCells(e.ColumnIndex, e.RowIndex);
 		}
@@ -1265,7 +1265,7 @@ namespace NetzwerkVerfügbarkeit
 			}
 		}
 
-		private void ConnectionGrid_CellValuePushed(object sender, DataGridViewCellEventArgs e)
+		private void ConnectionGrid_CellEndEdit(object sender, DataGridViewCellEventArgs e)
 		{
 		}
 
@@ -1330,8 +1330,7 @@ namespace NetzwerkVerfügbarkeit
 		}
 
 		/// <summary>
-		/// Bound to CellValuePushed. CellEndEdit is bound to the empty overload above, and the
-		/// delegate's argument type decides which one is used.
+		/// Bound to CellValuePushed.
 		/// </summary>
 		private void ConnectionGrid_CellValuePushed(object sender, DataGridViewCellValueEventArgs e)
 		{
@@ -1408,7 +1407,7 @@ namespace NetzwerkVerfügbarkeit
 			return rowCount;
 		}
 
-		private void ConnectionGridView_RowLeave(object sender, DataGridViewCellEventArgs e)
+		private void ConnectionGridView_RowValidated(object sender, DataGridViewCellEventArgs e)
 		{
 		}
 
@@ -2208,11 +2207,11 @@ namespace NetzwerkVerfügbarkeit
 			this.CNetHelpProvider.SetShowHelp(this.deviceListGrid, true);
 			this.deviceListGrid.Size = new Size(886, 544);
 			this.deviceListGrid.TabIndex = 3;
-			this.deviceListGrid.CellValueChanged += new DataGridViewCellEventHandler(this.dataGridView1_CellContentChanged);
-			this.deviceListGrid.CellLeave += new DataGridViewCellEventHandler(this.dataGridView1_CellLeave);
-			this.deviceListGrid.CellValidating += new DataGridViewCellValidatingEventHandler(this.dataGridView1_CellValidating);
-			this.deviceListGrid.RowsAdded += new DataGridViewRowsAddedEventHandler(this.dataGridView1_RowsAdded);
-			this.deviceListGrid.RowsRemoved += new DataGridViewRowsRemovedEventHandler(this.dataGridView1_RowsDeleted);
+			this.deviceListGrid.CellValueChanged += new DataGridViewCellEventHandler(this.deviceListGrid_CellValueChanged);
+			this.deviceListGrid.CellLeave += new DataGridViewCellEventHandler(this.deviceListGrid_CellLeave);
+			this.deviceListGrid.CellValidating += new DataGridViewCellValidatingEventHandler(this.deviceListGrid_CellValidating);
+			this.deviceListGrid.RowsAdded += new DataGridViewRowsAddedEventHandler(this.deviceListGrid_RowsAdded);
+			this.deviceListGrid.RowsRemoved += new DataGridViewRowsRemovedEventHandler(this.deviceListGrid_RowsRemoved);
 			// 
 			// DevNr
 			// 
@@ -2327,8 +2326,8 @@ namespace NetzwerkVerfügbarkeit
 			this.ConnectionGridView.VirtualMode = true;
 			this.ConnectionGridView.CellBeginEdit += new DataGridViewCellCancelEventHandler(this.ConnectionGrid_beginEdit);
 			this.ConnectionGridView.CellValueNeeded += new DataGridViewCellValueEventHandler(this.ConnectionGrid_CellValueNeeded);
-			this.ConnectionGridView.CellEndEdit += new DataGridViewCellEventHandler(this.ConnectionGrid_CellValuePushed);
-			this.ConnectionGridView.RowValidated += new DataGridViewCellEventHandler(this.ConnectionGridView_RowLeave);
+			this.ConnectionGridView.CellEndEdit += new DataGridViewCellEventHandler(this.ConnectionGrid_CellEndEdit);
+			this.ConnectionGridView.RowValidated += new DataGridViewCellEventHandler(this.ConnectionGridView_RowValidated);
 			this.ConnectionGridView.RowDirtyStateNeeded += new QuestionEventHandler(this.RowDirtyStateNeeded);
 			this.ConnectionGridView.CellValuePushed += new DataGridViewCellValueEventHandler(this.ConnectionGrid_CellValuePushed);
 			this.ConnectionGridView.DataError += new DataGridViewDataErrorEventHandler(this.ConnectionGridView_DataError);

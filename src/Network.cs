@@ -594,7 +594,7 @@ namespace NetzwerkVerfügbarkeit
                 ulong dstnativeid;
                 int dstport;
                 ulong connectionid;
-                int conneciontERM;
+                int connectionMTTR;
                 int connectionMTBF;
 
                 foreach(DataRow connrow in connreader.Rows)
@@ -786,7 +786,7 @@ namespace NetzwerkVerfügbarkeit
                         throw new InvalidDataException("Verbindungs ID  " + connectionid + " konnte nicht in eine Zahl gewandelt werden");
                     }
                     // Now check for connection integrity !
-                    conneciontERM = Int32.Parse(mttrraw.Replace("\"", ""));
+                    connectionMTTR = Int32.Parse(mttrraw.Replace("\"", ""));
                     connectionMTBF = Int32.Parse(mtbfraw.Replace("\"", ""));
                     
 
@@ -816,7 +816,7 @@ namespace NetzwerkVerfügbarkeit
                         throw new InvalidDataException("CSVImportNetwork: Fehler beim herstellen der Verbindung, Quell oder Zielgerät nicht vorhanden");
                     }
                     // Connection has been parsed through
-                    m_Verbindungen.Add(connectionid, new Connection(connectionid,connectionMTBF,conneciontERM,connname));
+                    m_Verbindungen.Add(connectionid, new Connection(connectionid,connectionMTBF,connectionMTTR,connname));
 
                     // A port beyond the declared count grows the device's port count to fit
                     // instead of being rejected.

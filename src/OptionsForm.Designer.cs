@@ -67,7 +67,7 @@ namespace NetzwerkVerfügbarkeit
             this.CNetHelpProvider.SetShowHelp(this.Options_datapath_textfield, true);
             this.Options_datapath_textfield.Size = new System.Drawing.Size(397, 22);
             this.Options_datapath_textfield.TabIndex = 2;
-            this.Options_datapath_textfield.TextChanged += new System.EventHandler(this.textBox1_TextChanged);
+            this.Options_datapath_textfield.TextChanged += new System.EventHandler(this.Options_datapath_textfield_TextChanged);
             // 
             // label1
             // 

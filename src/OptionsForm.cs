@@ -19,7 +19,7 @@ namespace NetzwerkVerfügbarkeit
 
         #region EventHandling
 
-        private void textBox1_TextChanged(object sender, EventArgs e)
+        private void Options_datapath_textfield_TextChanged(object sender, EventArgs e)
         {
 
         }
